@@ -55,6 +55,8 @@ AlladsObj = FindObjectOfType (typeof(Allads)) as Allads;
 		exit.SetActive (true);
 	}
 	public void VolumeTrigger(){
+		switchVol = !switchVol;
+		AudioListener.volume = switchVol ? 0 : 1;
 	}
 
 	public void Steering(){
