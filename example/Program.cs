@@ -16,7 +16,7 @@ prop.axisSpeed = 90;
 prop.player = manager.cam.target;
 prop.transform.position = prop.player.position + new Vector3 (3, 0, 0);
 for (int frame = 0; frame < 10; frame++) {
-	Scenes.Frames (manager, 1);
+	Scenes.Frame (manager);
 	prop.gameObject.SendMessage ("Update");
 }
 Console.WriteLine ("Timer " + windows.TimerText.text + ", time played " + windows.PausemisTxt.text);

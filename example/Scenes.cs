@@ -57,10 +57,9 @@ public static class Scenes {
 		return (manager, windows);
 	}
 
-	public static void Frames (LevelManger manager, int count) {
-		for (int i = 0; i < count; i++) {
-			manager.gameObject.SendMessage ("Update");
-			manager.cam.gameObject.SendMessage ("LateUpdate");
-		}
+	// One frame of the level: Update on its scripts, then LateUpdate on the camera.
+	public static void Frame (LevelManger manager) {
+		manager.gameObject.SendMessage ("Update");
+		manager.cam.gameObject.SendMessage ("LateUpdate");
 	}
 }

@@ -32,7 +32,7 @@ public class JobTests {
 		PlayerPrefs.SetInt ("SelectedCarIndex", 1);
 		PlayerPrefs.SetInt ("PlayerScore", 300);
 		var level = Scenes.Level ("Level 2", "0");
-		Scenes.Frames (level.manager, 1);
+		Scenes.Frame (level.manager);
 		return level;
 	}
 
@@ -160,7 +160,7 @@ public class JobTests {
 	[Fact]
 	public void UpdateShowsScoreCountdownAndTimePlayed () {
 		var (manager, windows) = Level ();
-		Scenes.Frames (manager, 1);
+		Scenes.Frame (manager);
 		Assert.Equal ("300", windows.TotalScore.text);
 		Assert.Equal ("1:58", windows.TimerText.text);
 		Assert.All (new[] { windows.FailmisTxt, windows.PausemisTxt, windows.SuccessmisTxt }, text => Assert.Equal ("0:02", text.text));
@@ -178,7 +178,7 @@ public class JobTests {
 		Assert.Equal ("300", windows.SuccessPlayerScoreTxt.text);
 		Assert.Equal (1500, PlayerPrefs.GetInt ("PlayerScore"));
 		Assert.True (windows.CanLevelUp.activeSelf);
-		Scenes.Frames (manager, 1);
+		Scenes.Frame (manager);
 		Assert.Equal ("1:59", windows.TimerText.text);
 	}
 
@@ -191,7 +191,7 @@ public class JobTests {
 		Assert.False (windows.Bikecanvas.activeSelf);
 		Assert.Equal ("300", windows.FailPlayerScoreTxt.text);
 		Assert.True (windows.CanLevelfail.activeSelf);
-		Scenes.Frames (manager, 1);
+		Scenes.Frame (manager);
 		Assert.Equal ("1:59", windows.TimerText.text);
 	}
 
@@ -203,11 +203,11 @@ public class JobTests {
 		Assert.False (windows.Bikecanvas.activeSelf);
 		Assert.True (windows.CanPause.activeSelf);
 		Assert.Equal ("300", windows.PausePlayerScoreTxt.text);
-		Scenes.Frames (manager, 1);
+		Scenes.Frame (manager);
 		Assert.Equal ("1:59", windows.TimerText.text);
 		windows.Resume ();
 		Assert.True (windows.Bikecanvas.activeSelf && !windows.CanPause.activeSelf);
-		Scenes.Frames (manager, 1);
+		Scenes.Frame (manager);
 		Assert.Equal ("1:58", windows.TimerText.text);
 		Assert.Equal ("0:02", windows.PausemisTxt.text);
 	}
