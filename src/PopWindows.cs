@@ -129,9 +129,11 @@ public class PopWindows : MonoBehaviour {
 		}
 	}
 	public void Next(){
+		Time.timeScale=1f;
 		SceneManager.LoadScene("LevelSelect");
 	}
 	public void Back(){
+		Time.timeScale=1f;
 		SceneManager.LoadScene("MainMenu");
 	}
 	

@@ -227,10 +227,14 @@ public class JobTests {
 	[Fact]
 	public void NextBackAndRateLeaveTheLevel () {
 		var (_, windows) = Level ();
+		windows.Pause ();
 		windows.Next ();
 		Assert.Equal ("LevelSelect", SceneManager.GetActiveScene ().name);
+		Assert.Equal (1, Time.timeScale);
+		windows.Pause ();
 		windows.Back ();
 		Assert.Equal ("MainMenu", SceneManager.GetActiveScene ().name);
+		Assert.Equal (1, Time.timeScale);
 		Assert.Contains (StorePage, Output (windows.Rate));
 	}
 
