@@ -16,11 +16,9 @@ public class LevelManger : MonoBehaviour {
 		// so those two arrays must list levels in the same order.
 		index = int.Parse(MadLevel.arguments);
 		int no = PlayerPrefs.GetInt ("SelectedCarIndex");
-		{
-			players [no].SetActive (true);			
-			players [no].transform.position = Positions [index].transform.position;
-			players [no].transform.localRotation = Positions [index].transform.localRotation;
-		}
+		players [no].SetActive (true);			
+		players [no].transform.position = Positions [index].transform.position;
+		players [no].transform.localRotation = Positions [index].transform.localRotation;
 		Levels [index].SetActive (true);
 		cam.target = players [no].transform;
 

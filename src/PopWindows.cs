@@ -54,9 +54,7 @@ public class PopWindows : MonoBehaviour {
 			return;
 		}
 		int no = PlayerPrefs.GetInt ("SelectedCarIndex");
-		{
-			Taxi=Players[no];
-		}
+		Taxi=Players[no];
 		// Pause sets the time scale to zero, so a scene loaded from the paused state must reset it
 		// here.
 		Time.timeScale=1f;
