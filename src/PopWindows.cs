@@ -53,8 +53,7 @@ public class PopWindows : MonoBehaviour {
 		}else{
 			return;
 		}
-		int no = PlayerPrefs.GetInt ("SelectedCarIndex");
-		Taxi=Players[no];
+		Taxi=Players[PlayerPrefs.GetInt ("SelectedCarIndex")];
 		// Pause sets the time scale to zero, so a scene loaded from the paused state must reset it
 		// here.
 		Time.timeScale=1f;
@@ -93,9 +92,7 @@ public class PopWindows : MonoBehaviour {
 
 		int mySecs = Mathf.FloorToInt ( myTimer - myMin * 60 );
 
-		string myString = string.Format ( "{0:0}:{1:00}" , myMin , mySecs );
-
-		TimerText.text=myString;
+		TimerText.text=string.Format ( "{0:0}:{1:00}" , myMin , mySecs );
 	}
 	
 	public void LevelUp(bool trigger){
